@@ -1,0 +1,11 @@
+/*
+ * Stand-in for GALREVAN.Framework's MetadataValue (the maker's framework, not served): one
+ * metadata value of a tracked action.
+ */
+namespace GALREVAN.Framework.Entities.Metadata;
+
+public class MetadataValue
+{
+    public string Key { get; set; } = "";
+    public string? Value { get; set; }
+}
