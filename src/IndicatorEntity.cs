@@ -22,7 +22,6 @@ public class IndicatorEntity
     public string? ModuleId { get; set; }
     public string? ModuleName { get; set; }
 
-    [Object]
     public ActionEvent? Action { get; set; }
     public string? ObjectType { get; set; }
     public string? ObjectId { get; set; }

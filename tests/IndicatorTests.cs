@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Elasticsearch.Net;
 using Nest;
 using Xunit;
@@ -39,5 +40,15 @@ public class IndicatorTests
         var back = JsonSerializer.Deserialize<TrackingDataEto>(JsonSerializer.Serialize(eto))!;
         Assert.Equal(eto with { MetadataValues = back.MetadataValues }, back);
         Assert.Equal(("color", "red"), (back.MetadataValues![0].Key, back.MetadataValues[0].Value));
+    }
+
+    [Fact]
+    public void MapsActionAsIntegerAndMetadataAsNested()
+    {
+        var call = _client.Indices.Create("indicators", c => c.Map<IndicatorEntity>(m => m.AutoMap())).ApiCall;
+        var map = JsonNode.Parse(call.RequestBodyInBytes)!["mappings"]!["properties"]!;
+        Assert.Equal("integer", (string?)map["action"]!["type"]);
+        Assert.Equal("nested", (string?)map["metadataValues"]!["type"]);
+        Assert.NotNull(map["metadataValues"]!["properties"]!["key"]);
     }
 }
