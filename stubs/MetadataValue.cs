@@ -1,6 +1,5 @@
 /*
- * Stand-in for GALREVAN.Framework's MetadataValue (the maker's framework, not served): one
- * metadata value of a tracked action.
+ * Stand-in for GALREVAN.Framework's MetadataValue: one metadata value of a tracked action.
  */
 namespace GALREVAN.Framework.Entities.Metadata;
 

@@ -1,9 +1,7 @@
 /*
- * Tests of indexing an IndicatorEntity and of the TrackingDataEto event.
+ * Tests of IndicatorEntity's mapping and indexing and of the TrackingDataEto event.
  */
-using GALREVAN.Framework.Entities.Metadata;
 using System;
-using System.Collections.Generic;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -19,12 +17,14 @@ public class IndicatorTests
     private readonly ElasticClient _client = new(new ConnectionSettings(new InMemoryConnection())
         .DefaultIndex("indicators").DisableDirectStreaming());
 
-    private static List<MetadataValue> Metadata() => new() { new() { Key = "color", Value = "red" } };
-
     [Fact]
     public void IndexesByIdWithActionNumberAndMetadata()
     {
-        var entity = new IndicatorEntity { Id = Guid.NewGuid(), EventType = "t", Action = ActionEvent.Modify, MetadataValues = Metadata() };
+        var entity = new IndicatorEntity
+        {
+            Id = Guid.NewGuid(), Action = ActionEvent.Modify,
+            MetadataValues = new() { new() { Key = "color", Value = "red" } }
+        };
         var call = _client.IndexDocument(entity).ApiCall;
         var body = Encoding.UTF8.GetString(call.RequestBodyInBytes);
         Assert.Equal($"/indicators/_doc/{entity.Id}", call.Uri.AbsolutePath);
@@ -35,11 +35,12 @@ public class IndicatorTests
     [Fact]
     public void TrackingEventRoundTripsThroughJson()
     {
-        var eto = new TrackingDataEto(Guid.NewGuid(), Guid.NewGuid(), "t", Guid.NewGuid(), "ann", "m",
-            ActionEvent.Delete, "order", "1", "first", Metadata(), DateTime.UtcNow);
+        var eto = new TrackingDataEto(Guid.NewGuid(), Guid.NewGuid(), "t", Guid.NewGuid(), "a", "m", ActionEvent.Delete,
+            "o", "1", "n", new() { new() { Key = "color", Value = "red" } }, DateTime.UtcNow);
         var back = JsonSerializer.Deserialize<TrackingDataEto>(JsonSerializer.Serialize(eto))!;
         Assert.Equal(eto with { MetadataValues = back.MetadataValues }, back);
-        Assert.Equal(("color", "red"), (back.MetadataValues![0].Key, back.MetadataValues[0].Value));
+        var meta = back.MetadataValues![0];
+        Assert.Equal(("color", "red"), (meta.Key, meta.Value));
     }
 
     [Fact]
@@ -48,7 +49,8 @@ public class IndicatorTests
         var call = _client.Indices.Create("indicators", c => c.Map<IndicatorEntity>(m => m.AutoMap())).ApiCall;
         var map = JsonNode.Parse(call.RequestBodyInBytes)!["mappings"]!["properties"]!;
         Assert.Equal("integer", (string?)map["action"]!["type"]);
-        Assert.Equal("nested", (string?)map["metadataValues"]!["type"]);
-        Assert.NotNull(map["metadataValues"]!["properties"]!["key"]);
+        var meta = map["metadataValues"]!;
+        Assert.Equal("nested", (string?)meta["type"]);
+        Assert.NotNull(meta["properties"]!["key"]);
     }
 }
